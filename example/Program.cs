@@ -125,7 +125,7 @@ static void Show()
         var bar = Object.FindObjectOfType<bloodFind>();
         var animation = dino == null ? null : new[] { "Idle", "Walk", "Run", "Attack", "Death" }.FirstOrDefault(dino.GetComponent<Animation>().IsPlaying);
         Console.WriteLine($"  player hp {player.hitPoints} at {player.transform.position} | enemies {Object.FindObjectOfType<GameMaster>().totalEnemy}"
-            + (dino == null ? " | no dinosaur" : $" | dinosaur {animation} at {dino.PlayerDistance:F1} m, hit {dino.BulletHit}, bites {dino.GetComponent<AudioSource>().oneShots}")
+            + (dino == null ? " | no dinosaur" : $" | dinosaur {animation} at {dino.PlayerDistance:F1} m, hit {dino.BulletHit}, bite sounds {dino.GetComponent<AudioSource>().oneShots}")
             + (bar == null ? "" : $" | health bar {bar.GetComponent<Image>().fillAmount:F2}"));
     }
 }
