@@ -8,9 +8,10 @@ using Object = UnityEngine.Object;
 /// <summary>Opens a scene as the start does: fresh engine, the example's builders, one frame.</summary>
 static class Game
 {
-    public static void Open(string scene)
+    public static void Open(string scene, Action before = null)
     {
         Host.Reset();
+        before?.Invoke();
         Scenes.Register();
         Host.LoadScene(scene);
         Host.Step();

@@ -99,11 +99,7 @@ public class MenuTests
     [Fact]
     public void SoundAndMusicTogglesDriveIconsListenersAndMusic()
     {
-        Host.Reset();
-        PlayerPrefs.SetString("SoundOn", "False");
-        Scenes.Register();
-        Host.LoadScene("MainMenu");
-        Host.Step();
+        Game.Open("MainMenu", () => PlayerPrefs.SetString("SoundOn", "False"));
         var music = Game.Find<MusicManager>();
         var source = music.GetComponent<AudioSource>();
         Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
@@ -136,11 +132,7 @@ public class MenuTests
             Game.Open("MainMenu");
             Game.Find<Dropdown>().value = index;
             string language = I2.Loc.LocalizationManager.CurrentLanguage;
-            Host.Reset();
-            I2.Loc.LocalizationManager.CurrentLanguage = language;
-            Scenes.Register();
-            Host.LoadScene("MainMenu");
-            Host.Step();
+            Game.Open("MainMenu", () => I2.Loc.LocalizationManager.CurrentLanguage = language);
             Assert.Equal(index, Game.Find<Dropdown>().value);
         }
         Assert.Equal("Filipino", I2.Loc.LocalizationManager.CurrentLanguage);
@@ -168,11 +160,7 @@ public class MenuTests
     [Fact]
     public void ScoreIsLoadedShownSavedAndSurvivesSceneChanges()
     {
-        Host.Reset();
-        PlayerPrefs.SetInt("HightScore", 300);
-        Scenes.Register();
-        Host.LoadScene("MainMenu");
-        Host.Step();
+        Game.Open("MainMenu", () => PlayerPrefs.SetInt("HightScore", 300));
         Assert.Equal("300", Game.Find<ScoreManager>().scoreText.text);
         Game.Find<MenuManager>().ShowRewardedAd();
         Assert.Equal(500, PlayerPrefs.GetInt("HightScore"));
