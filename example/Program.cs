@@ -36,7 +36,9 @@ static bool Do(string[] words)
     switch (words[0])
     {
         case "click":
-            return Click(words[1], words.Length > 2 ? string.Join(" ", words.Skip(2)) : null);
+            if (!Click(words[1], words.Length > 2 ? string.Join(" ", words.Skip(2)) : null))
+                return false;
+            break;
         case "key":
             Host.keys.Add(Enum.Parse<KeyCode>(words[1]));
             break;
@@ -94,7 +96,6 @@ static bool Click(string method, string argument)
         if (type == typeof(GameObject) && value == null)
             return false;
         found.Invoke(script, value == null ? null : new[] { value });
-        Host.Step();
         return true;
     }
     return false;
