@@ -57,7 +57,7 @@ public class CamerOrbit : MonoBehaviour {
         m_orbitDistance = orbitSettings.distance;
         Vector3 angles = m_transform.eulerAngles;
         m_orbitX = angles.y;
-        m_orbitY = angles.x;
+        m_orbitY = angles.x > 180 ? angles.x - 360 : angles.x;
     }
 
     private void DoMouseOrbit()

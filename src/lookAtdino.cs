@@ -35,7 +35,8 @@ public class lookAtdino : MonoBehaviour
             if (hit.transform.tag == "Flesh" )
             {
                 health.gameObject.SetActive(true);
-                health.fillAmount = _characterDamage.hitPoints / divide; 
+                if (hit.transform == transform)
+                    health.fillAmount = _characterDamage.hitPoints / divide; 
             }
            else
             {

@@ -72,9 +72,15 @@ public class MapTests
         Game.Open("Jungle");
         var camera = GameObject.FindGameObjectWithTag("MainCamera").transform;
         var bar = Game.Find<bloodFind>().gameObject;
+        var other = new GameObject("Dino2", typeof(CharacterDamage), typeof(lookAtdino)) { tag = "Flesh" };
+        other.AddComponent<SphereCollider>().radius = 2;
+        other.transform.position = new Vector3(20, 0, 50);
         Dino().GetComponent<CharacterDamage>().hitPoints = 60;
         Host.Step();
         Assert.Equal(60f / 90, bar.GetComponent<Image>().fillAmount, 3);
+        camera.LookAt(other.transform.position);
+        Host.Step();
+        Assert.Equal(1, bar.GetComponent<Image>().fillAmount, 3);
 
         var rock = new GameObject("Rock", typeof(SphereCollider));
         rock.transform.position = new Vector3(0, 0, -10);

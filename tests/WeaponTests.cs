@@ -89,6 +89,12 @@ public class WeaponTests
         Host.Run(5);
         Assert.Equal(5, Vector3.Distance(orbit.transform.position, target.position), 2);
         Assert.Equal(340, orbit.transform.eulerAngles.x, 1);
+
+        Host.axes["Mouse Y"] = 0;
+        orbit.gameObject.SetActive(false);
+        orbit.gameObject.SetActive(true);
+        Host.Run(5);
+        Assert.Equal(340, orbit.transform.eulerAngles.x, 1);
     }
 
     [Fact]
