@@ -33,10 +33,10 @@ public class DinoAi : MonoBehaviour {
     float fireCounter;
     public float fireDelay;
     public static float health;
-    bool togle;
+    bool countDeath;
 
     void Start () {
-        togle = true;
+        countDeath = true;
         // Overrides any Inspector value, so attacks land at most once per 2.11 seconds.
         fireDelay = 2.11f;
         Player = GameObject.FindGameObjectWithTag("Player");
@@ -176,13 +176,13 @@ public class DinoAi : MonoBehaviour {
            Destroy(gameObject, 4.4f);
            gameObject.GetComponent<AudioSource>().Stop();
            gameObject.GetComponent<Rigidbody>().isKinematic = true;
-           // The death branch runs every frame until destruction, so togle keeps the score and
-           // enemy count changing only once.
-           if (togle)
+           // The death branch runs every frame until destruction, so countDeath keeps the score
+           // and enemy count changing only once.
+           if (countDeath)
              {
                 GameObject.Find("GameManager").GetComponent<GameMaster>().totalEnemy--;
                 GameObject.Find("GameManager").GetComponent<ScoreManager>().AddScore(40);
-                togle = false;
+                countDeath = false;
              }
         }
     }

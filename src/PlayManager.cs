@@ -70,9 +70,9 @@ public class PlayManager : MonoBehaviour
     /// <summary>
     /// Only sets the flag. Update applies it on the next frame.
     /// </summary>
-    public void FPSOn(bool jk)
+    public void FPSOn(bool vehicleMode)
     {
-        j = jk;
+        j = vehicleMode;
 
     }
 

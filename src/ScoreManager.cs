@@ -10,17 +10,17 @@ public class ScoreManager : MonoBehaviour
     /// <summary>
     /// Found on first access and cached. It is null if no ScoreManager exists in the scene.
     /// </summary>
-    private static ScoreManager _Insatance;
+    private static ScoreManager _instance;
     public static ScoreManager Instance
     {
         get
         {
-            if (_Insatance == null)
+            if (_instance == null)
             {
-                _Insatance = FindObjectOfType<ScoreManager>();
+                _instance = FindObjectOfType<ScoreManager>();
                 
             }
-            return _Insatance;
+            return _instance;
         }
     }
     // Start is called before the first frame update
