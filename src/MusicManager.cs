@@ -63,8 +63,7 @@ public class MusicManager : MonoBehaviour
             
             // Sound is muted by disabling every AudioListener in the scene, not by changing
             // volume.
-            AudioListener[] obj = FindObjectsOfType<AudioListener>() as AudioListener[];
-            foreach (AudioListener audioObj in obj)
+            foreach (AudioListener audioObj in FindObjectsOfType<AudioListener>())
             {
 
                 audioObj.enabled = true;
@@ -77,8 +76,7 @@ public class MusicManager : MonoBehaviour
             SoundOn.gameObject.SetActive(false);
             SoundOff.gameObject.SetActive(true);
 
-            AudioListener[] obj = FindObjectsOfType<AudioListener>() as AudioListener[];
-            foreach (AudioListener audioObj in obj)
+            foreach (AudioListener audioObj in FindObjectsOfType<AudioListener>())
             {
 
                 audioObj.enabled = false;

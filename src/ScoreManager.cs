@@ -52,7 +52,7 @@ public class ScoreManager : MonoBehaviour
     /// </summary>
     void UpdateScore()
     {
-        scoreText.text = string.Empty + score;
+        scoreText.text = score.ToString();
         PlayerPrefs.SetInt("HightScore", score);
         PlayerPrefs.Save();
     }
